@@ -111,12 +111,13 @@ public static class Program
 
     public static string Screen()
     {
+        Score score = Find<Score>();
         return string.Join(" ", Components().OfType<UnityEngine.UI.Text>().Where(text => text.enabled).Select(text => text.text))
             + " | pickups: " + Components().OfType<Point>().Count()
             + " | enemies: " + Components().OfType<NavAgent>().Count()
-            + " | main camera: " + UnityEngine.Camera.main.enabled
-            + " | player camera: " + Find<Score>().playerCamCamera.enabled
-            + " | button: " + Find<Score>().button.activeSelf;
+            + " | main camera: " + score.mainCamera.enabled
+            + " | player camera: " + score.playerCamCamera.enabled
+            + " | button: " + score.button.activeSelf;
     }
 
     private static void Show(int frames)
