@@ -7,7 +7,7 @@ public class GameOverController : UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        ((UnityEngine.Behaviour)text).enabled = false;
+        text.enabled = false;
         flag = false;
     }
     
@@ -17,7 +17,7 @@ public class GameOverController : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void GameOver()
     {
-        ((UnityEngine.Behaviour)text).enabled = true;
+        text.enabled = true;
         PointDestroy();
         flag = true;
     }
@@ -29,7 +29,7 @@ public class GameOverController : UnityEngine.MonoBehaviour
             int i = 0;
             for (; i < points.Length; i++)
             {
-                UnityEngine.Object.Destroy((UnityEngine.Object)points[i]);
+                UnityEngine.Object.Destroy(points[i]);
             }
         }
     }

@@ -17,7 +17,7 @@ public class Point : UnityEngine.MonoBehaviour
         {
             // The score is static, so no reference to Score is needed.
             Score.point++;
-            UnityEngine.Object.Destroy((UnityEngine.Object)this.gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
     }
 }

@@ -13,12 +13,12 @@ public class Score : UnityEngine.MonoBehaviour
     public virtual void Start()
     {
         button.SetActive(false);
-        ((UnityEngine.Behaviour)mainCamera).enabled = true;
-        ((UnityEngine.Behaviour)playerCamCamera).enabled = false;
+        mainCamera.enabled = true;
+        playerCamCamera.enabled = false;
         point = 0;
         // The Text must be on the same GameObject as this script.
         text = (UnityEngine.UI.Text)this.GetComponent(typeof(UnityEngine.UI.Text));
-        ((UnityEngine.Behaviour)clearText).enabled = false;
+        clearText.enabled = false;
     }
     
     public virtual void Update()
@@ -30,9 +30,9 @@ public class Score : UnityEngine.MonoBehaviour
         {
             EnemyDestroy();
             button.SetActive(true);
-            ((UnityEngine.Behaviour)mainCamera).enabled = false;
-            ((UnityEngine.Behaviour)playerCamCamera).enabled = true;
-            ((UnityEngine.Behaviour)clearText).enabled = true;
+            mainCamera.enabled = false;
+            playerCamCamera.enabled = true;
+            clearText.enabled = true;
         }
     }
     
@@ -43,7 +43,7 @@ public class Score : UnityEngine.MonoBehaviour
             int i = 0;
             for (; i < enemies.Length; i++)
             {
-                UnityEngine.Object.Destroy((UnityEngine.Object)enemies[i]);
+                UnityEngine.Object.Destroy(enemies[i]);
             }
         }
     }
