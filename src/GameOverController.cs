@@ -36,10 +36,9 @@ public class GameOverController : UnityEngine.MonoBehaviour
     
     public virtual void OnGUI()
     {
-        bool f = true;
         // OnGUI can run several times per frame. The button exists only while the flag is set, and
         // clicking it reloads the current level.
-        if (flag == f && UnityEngine.GUI.Button(new UnityEngine.Rect(100, 100, 100, 100), "Retry"))
+        if (flag && UnityEngine.GUI.Button(new UnityEngine.Rect(100, 100, 100, 100), "Retry"))
         {
             UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevel);
             flag = false;

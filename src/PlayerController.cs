@@ -25,7 +25,6 @@ public class PlayerController : UnityEngine.MonoBehaviour
         if (UnityEngine.Input.GetMouseButtonDown(0))
         {
             ray = UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition);
-            rh = new UnityEngine.RaycastHit();
             // A click that hits no collider leaves the current destination unchanged.
             if (UnityEngine.Physics.Raycast(ray, out rh))
             {
