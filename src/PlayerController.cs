@@ -3,23 +3,23 @@ public class PlayerController : UnityEngine.MonoBehaviour
 {
     private UnityEngine.NavMeshAgent agent;
     private float velocity;
-    private UnityEngine.Vector3 direction;
+    private UnityEngine.Vector3 lastPosition;
     private UnityEngine.Animator anim;
     
     public virtual void Start()
     {
         agent = (UnityEngine.NavMeshAgent)this.GetComponent(typeof(UnityEngine.NavMeshAgent));
         anim = (UnityEngine.Animator)this.GetComponent(typeof(UnityEngine.Animator));
-        direction = this.transform.position;
+        lastPosition = this.transform.position;
     }
     
     public virtual void Update()
     {
         // Speed is the distance moved since last frame divided by frame time. For example, 0.1
         // units in 0.02 s gives 5.
-        velocity = (this.transform.position - direction).magnitude / UnityEngine.Time.deltaTime;
+        velocity = (this.transform.position - lastPosition).magnitude / UnityEngine.Time.deltaTime;
         // Must come after the speed calculation, which needs the previous frame's position.
-        direction = this.transform.position;
+        lastPosition = this.transform.position;
         UnityEngine.Ray ray;
         UnityEngine.RaycastHit rh;
         if (UnityEngine.Input.GetMouseButtonDown(0))
